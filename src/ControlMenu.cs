@@ -71,7 +71,7 @@ public class ControlMenu : MonoBehaviour
                     break;
                 case 1:
                     // Continue loads saved data first, for the same reason.
-                    ASD.fLoadData();
+                    ASD.Load();
                     SceneManager.LoadScene(2);
                     break;
                 case 2:

@@ -18,21 +18,21 @@ public class asdmaster : MonoBehaviour
         DontDestroyOnLoad(this);
         androidCanvasasd.SetActive(false);
         playerinfo=new PlayerData();
-        playerinfo.Restart();
+        playerinfo.fInitTemplate();
         storer=new StorageSystem();
         // Saved progress, if any, replaces the fresh defaults set by Restart.
         Load();
     }
     public void Load()
     {
-        if(storer.Read()!=null)
+        if(storer.LoadData()!=null)
         {
-            playerinfo=storer.Read();
+            playerinfo=storer.LoadData();
         }
     }
     public void Save()
     {
-        storer.Save(playerinfo);
+        storer.SaveData(playerinfo);
     }
 
     // Update is called once per frame

@@ -379,7 +379,7 @@ public class movVitaPC : MonoBehaviour
             // idd indexes the item array directly; an id outside 0..mxitems-1 throws.
             arritems[col.GetComponent<itempremio>().idd] = 1;
             ASDM.playerinfo.arritems[col.GetComponent<itempremio>().idd] = 1;
-            ASDM.fSaveData();
+            ASDM.Save();
 
 
             audcoin.Play();

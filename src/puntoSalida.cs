@@ -27,7 +27,7 @@ public class puntoSalida : MonoBehaviour
 
             ASD.playerinfo.nivel += cantisalta;
             // Saved before the load, so the new level persists even if the game stops right after.
-            ASD.fSaveData();
+            ASD.Save();
 
             SceneManager.LoadScene(2);
 
