@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine's state is static: one test at a time.
@@ -36,6 +37,17 @@ public abstract class Escena
             m.androidCanvasasd = new GameObject("androidCanvas");
             m.arrgritos = new[] { m.gameObject.AddComponent<AudioSource>(), m.gameObject.AddComponent<AudioSource>() };
         });
+    }
+
+    // A collider on an object with that tag, at (x, y), to be delivered as a trigger.
+    protected static Collider2D Cosa(string tag, float x = 0, float y = 0)
+    {
+        return Objeto<Collider2D>(tag, c => c.transform.position = new Vector3(x, y, 0));
+    }
+
+    protected static int EscenaActiva()
+    {
+        return SceneManager.GetActiveScene().buildIndex;
     }
 
     protected static void Frames(int n, float dt = 1 / 60f)

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : Escena
@@ -39,7 +38,7 @@ public class MenuTests : Escena
         m.playerinfo.nivel = 4;
         Tecla(KeyCode.Return);
         Assert.Equal(0, m.playerinfo.nivel);
-        Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(2, EscenaActiva());
     }
 
     [Fact]
@@ -53,7 +52,7 @@ public class MenuTests : Escena
         Tecla(KeyCode.DownArrow);
         Tecla(KeyCode.Joystick1Button1);
         Assert.Equal(6, m.playerinfo.nivel);
-        Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(2, EscenaActiva());
     }
 
     [Theory]
@@ -70,6 +69,6 @@ public class MenuTests : Escena
             Tecla(KeyCode.DownArrow);
         }
         Tecla(KeyCode.Return);
-        Assert.Equal(escena, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(escena, EscenaActiva());
     }
 }
