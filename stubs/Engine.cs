@@ -35,7 +35,8 @@ namespace UnityEngine
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
-            List<MonoBehaviour> running = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            GameObject[] scene = objects.Where(o => o.activeSelf).ToArray();
+            List<MonoBehaviour> running = scene.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour b in running)
             {
                 if (!b.started && Live(b))
@@ -51,10 +52,10 @@ namespace UnityEngine
                     Call(b, "Update", null);
                 }
             }
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in scene)
             {
                 Rigidbody2D rb = o.GetComponent<Rigidbody2D>();
-                if (rb != null && o.activeSelf)
+                if (rb != null && o.activeSelf && objects.Contains(o))
                 {
                     o.transform.position = o.transform.position + new Vector3(rb.velocity.x, rb.velocity.y, 0) * deltaTime;
                 }
