@@ -19,6 +19,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.transform.localScale = src.transform.localScale;
+            // components[0] is the Transform, made with the copy.
             for (int i = 1; i < src.components.Count; i++)
             {
                 Component c = (Component)src.components[i].MemberwiseClone();
