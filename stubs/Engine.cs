@@ -55,7 +55,7 @@ namespace UnityEngine
             foreach (GameObject o in scene)
             {
                 Rigidbody2D rb = o.GetComponent<Rigidbody2D>();
-                if (rb != null && o.activeSelf && objects.Contains(o))
+                if (rb != null && Live(o))
                 {
                     o.transform.position = o.transform.position + new Vector3(rb.velocity.x, rb.velocity.y, 0) * deltaTime;
                 }
@@ -66,7 +66,13 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b)
         {
-            return b.enabled && b.gameObject.activeSelf && objects.Contains(b.gameObject);
+            return b.enabled && Live(b.gameObject);
+        }
+
+        // Still in the scene and active.
+        static bool Live(GameObject o)
+        {
+            return o.activeSelf && objects.Contains(o);
         }
 
         internal static void Awake(Component c)
