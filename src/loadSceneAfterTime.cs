@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Loads scene escena once tiempo seconds have passed since Awake.
 /// </summary>
-public class loadsceneAfterTime : MonoBehaviour
+public class loadSceneAfterTime : MonoBehaviour
 {
     public float tiempo;
     float tl;

@@ -99,7 +99,7 @@ public class JugadorTests : Escena
     [Fact]
     public void TimedScreensActAfterTheirTime()
     {
-        Objeto<loadsceneAfterTime>("pantalla", l => { l.tiempo = 1; l.escena = 3; });
+        Objeto<loadSceneAfterTime>("pantalla", l => { l.tiempo = 1; l.escena = 3; });
         GameObject aviso = Objeto<desapareceDespuesDeTiempo>("aviso", d => d.tiempo = 0.5f).gameObject;
         Frames(1, 0.25f);
         Assert.True(aviso.activeSelf);
