@@ -292,9 +292,8 @@ public class movVitaPC : MonoBehaviour
 
         }
 
-        // deltaTime times 200: at 60 fps a full axis gives about 3.3 units per second, yet the
-        // speed scales with frame time.
-        RB.velocity = new Vector2(h * Time.deltaTime * 200f, v * Time.deltaTime * 200f);
+        // 200 units per 60 frames: a full axis gives about 3.3 units per second at any frame rate.
+        RB.velocity = new Vector2(h * 200f / 60f, v * 200f / 60f);
 
         // Stored after use, so the next frame's mouse delta is measured from here.
         lastmouse.x = Input.mousePosition.x;

@@ -164,8 +164,8 @@ public class JugadorTests : Escena
             Input.Press(ataque.Value);
         }
         Frames(1, 0.01f);
-        Assert.Equal(2, p.GetComponent<Rigidbody2D>().velocity.x, 3);
-        Assert.Equal(0.02f, p.transform.position.x, 4);
+        Assert.Equal(200 / 60f, p.GetComponent<Rigidbody2D>().velocity.x, 3);
+        Assert.Equal(2 / 60f, p.transform.position.x, 4);
         Assert.Equal(1, p.AnimSword.GetInteger("valor"));
     }
 
