@@ -20,7 +20,7 @@ public class asdmaster : MonoBehaviour
         playerinfo=new PlayerData();
         playerinfo.fInitTemplate();
         storer=new StorageSystem();
-        // Saved progress, if any, replaces the fresh defaults set by Restart.
+        // Saved progress, if any, replaces the fresh defaults set by fInitTemplate.
         Load();
     }
     public void Load()
