@@ -55,7 +55,7 @@ public class BossMaquinaExpendedora : MonoBehaviour
                 for (i = 0; i < 5; i++)
                 {
                     auxrock = Random.Range(0, arrlatas.Length);
-                    auxhell = Instantiate(arrlatas[auxrock], new Vector3(ptolanzamiento.transform.position.x, ptolanzamiento.transform.position.y, ptolanzamiento.transform.position.z), Quaternion.Euler(0, 0, Random.Range(0, 360)));
+                    auxhell = Instantiate(arrlatas[auxrock], ptolanzamiento.transform.position, Quaternion.Euler(0, 0, Random.Range(0, 360)));
                 }
             }
         }

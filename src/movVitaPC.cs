@@ -149,8 +149,8 @@ public class movVitaPC : MonoBehaviour
         if (isAndroid)
         {
 
-            h = CrossPlatformInputManager.GetAxis("hh")*1;
-            v = CrossPlatformInputManager.GetAxis("vv") * 1; ;
+            h = CrossPlatformInputManager.GetAxis("hh");
+            v = CrossPlatformInputManager.GetAxis("vv");
 
             h2 = CrossPlatformInputManager.GetAxis("chh");
             // Look axes are read here but not used in this class.
