@@ -15,11 +15,11 @@ public class clikBoton : MonoBehaviour
     {
 
         // Registered in Awake, so btn must be assigned in the inspector or this throws.
-        btn.onClick.AddListener(e);
+        btn.onClick.AddListener(fCargaEscena);
 
     }
 
-    public void e()
+    public void fCargaEscena()
     {
         SceneManager.LoadScene(escena);
     }

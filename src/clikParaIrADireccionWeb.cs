@@ -14,12 +14,12 @@ public class clikParaIrADireccionWeb : MonoBehaviour
     {
 
         // btnclk must be assigned before Awake runs, or adding the listener throws.
-        btnclk.onClick.AddListener(f);
+        btnclk.onClick.AddListener(fAbreDireccion);
 
 
     }
 
-    public void f()
+    public void fAbreDireccion()
     {
 
         Application.OpenURL(direccion);
