@@ -11,7 +11,7 @@ public class BossMaquinaExpendedora : MonoBehaviour
     public GameObject[] arrlatas;
     float tiempolanza;
     GameObject auxhell;
-    int auxrock;
+    int ilata;
     float counter;
     public GameObject ptolanzamiento;
     int i;
@@ -54,8 +54,8 @@ public class BossMaquinaExpendedora : MonoBehaviour
                 tiempolanza = 0;
                 for (i = 0; i < 5; i++)
                 {
-                    auxrock = Random.Range(0, arrlatas.Length);
-                    auxhell = Instantiate(arrlatas[auxrock], ptolanzamiento.transform.position, Quaternion.Euler(0, 0, Random.Range(0, 360)));
+                    ilata = Random.Range(0, arrlatas.Length);
+                    auxhell = Instantiate(arrlatas[ilata], ptolanzamiento.transform.position, Quaternion.Euler(0, 0, Random.Range(0, 360)));
                 }
             }
         }

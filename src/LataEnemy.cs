@@ -13,12 +13,12 @@ public class LataEnemy : MonoBehaviour
     public float vy;
     Rigidbody2D RB;
     float timelimit;
-    bool frtf;
+    bool primerFrame;
     public GameObject shockWaveExplObj;
     
     void Awake()
     {
-        frtf = false;
+        primerFrame = false;
         timelimit = 0;
         player = GameObject.FindWithTag("Player");
         RB = GetComponent<Rigidbody2D>();
@@ -34,10 +34,10 @@ public class LataEnemy : MonoBehaviour
     {
 
         // This flag is set but nothing reads it.
-        if (!frtf)
+        if (!primerFrame)
         {
 
-            frtf = true;
+            primerFrame = true;
 
         }
 

@@ -79,7 +79,7 @@ public class movVitaPC : MonoBehaviour
     {
 
         // The message timer runs before input is handled.
-        ffoggy();
+        fOcultaMensaje();
 
         ftimelimitattack();
         fMovimiento();
@@ -107,7 +107,7 @@ public class movVitaPC : MonoBehaviour
     /// <summary>
     /// Hides the message once its 5 second timer runs out; a new message resets the timer.
     /// </summary>
-    void ffoggy()
+    void fOcultaMensaje()
     {
 
         if (timetoappear > 0)
@@ -346,10 +346,10 @@ public class movVitaPC : MonoBehaviour
 
     }
 
-    void muevelacamara(float a, float b)
+    void muevelacamara(float dx, float dy)
     {
 
-        Camera.main.transform.Translate(new Vector3(a,b,0));
+        Camera.main.transform.Translate(new Vector3(dx,dy,0));
 
     }
 

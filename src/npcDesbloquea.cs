@@ -11,7 +11,7 @@ public class npcDesbloquea : MonoBehaviour
     public string[] arrdialogos;
     public float tiempo;
     public float tiempoentredialogos;
-    int ista;
+    int idialogo;
     GameObject player;
     
     public GameObject texto;
@@ -20,12 +20,12 @@ public class npcDesbloquea : MonoBehaviour
     void Awake()
     {
         tiempo = 0;
-        ista = 0;
+        idialogo = 0;
         player = GameObject.FindWithTag("Player");
         // The first line is shown at once, so the cycle continues from index 1; it needs at least
         // two lines or the first change throws.
-        texto.GetComponent<TextMesh>().text = arrdialogos[ista];
-        ista = 1;
+        texto.GetComponent<TextMesh>().text = arrdialogos[idialogo];
+        idialogo = 1;
     }
 
     // Update is called once per frame
@@ -43,11 +43,11 @@ public class npcDesbloquea : MonoBehaviour
             {
 
                 tiempo = 0;
-                texto.GetComponent<TextMesh>().text = arrdialogos[ista];
-                ista++;
-                if (ista >= arrdialogos.Length)
+                texto.GetComponent<TextMesh>().text = arrdialogos[idialogo];
+                idialogo++;
+                if (idialogo >= arrdialogos.Length)
                 {
-                    ista = 0;
+                    idialogo = 0;
 
                 }
 

@@ -11,7 +11,7 @@ public class npcsexy : MonoBehaviour
     public string[] arrdialogos;
     public float tiempo;
     public float tiempoentredialogos;
-    int ista;
+    int idialogo;
     GameObject player;
 
     public GameObject texto;
@@ -21,12 +21,12 @@ public class npcsexy : MonoBehaviour
     void Awake()
     {
         tiempo = 0;
-        ista = 0;
+        idialogo = 0;
         player = GameObject.FindWithTag("Player");
 
         // Needs at least two lines; index 1 is shown next.
-        texto.GetComponent<TextMesh>().text = arrdialogos[ista];
-        ista = 1;
+        texto.GetComponent<TextMesh>().text = arrdialogos[idialogo];
+        idialogo = 1;
     }
 
     // Update is called once per frame
@@ -46,11 +46,11 @@ public class npcsexy : MonoBehaviour
             {
 
                 tiempo = 0;
-                texto.GetComponent<TextMesh>().text = arrdialogos[ista];
-                ista++;
-                if (ista >= arrdialogos.Length)
+                texto.GetComponent<TextMesh>().text = arrdialogos[idialogo];
+                idialogo++;
+                if (idialogo >= arrdialogos.Length)
                 {
-                    ista = 0;
+                    idialogo = 0;
 
                 }
 

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class shockWaveExplosion : MonoBehaviour
 {
-    float vsize; float vweits;
+    float vsize; float vcrece;
     public int escenaKeel;
     float alfasc;
     SpriteRenderer sr;
@@ -15,7 +15,7 @@ public class shockWaveExplosion : MonoBehaviour
     void Awake()
     {
         alfasc = 1;
-        vweits = 0.01f;
+        vcrece = 0.01f;
         // Uses the x scale only, so the shape becomes uniform.
         vsize = transform.localScale.x;
         sr = GetComponent<SpriteRenderer>();
@@ -26,7 +26,7 @@ public class shockWaveExplosion : MonoBehaviour
     void Update()
     {
 
-        vsize += vweits;
+        vsize += vcrece;
         transform.localScale = new Vector3(vsize, vsize, vsize);
 
         if (vsize > 4)
