@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// J13 to J24: enemies, bosses, NPCs, exits and the objects kept across scenes.
+// Enemies, bosses, NPCs, exits and the objects kept across scenes.
 public class EnemigosTests : Escena
 {
     static pcMortal Enemigo(int vida, bool cuenta)

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
-// J2 to J12: the menu's buttons, progress, the timed screens and the player.
+// The menu's buttons, progress, the timed screens and the player.
 public class JugadorTests : Escena
 {
     [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 public class MenuTests : Escena
 {
-    // J1: the game master and the menu, joined as the example joins them.
+    // The game master and the menu, joined as the example joins them.
     ControlMenu Menu()
     {
         return Objeto<ControlMenu>("menu", c =>
